@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Assets.Scripts.Models
+{
+    public class Chicken : Animal
+    {
+        protected override void SetDeadReward(Collider colliderObj)
+        {
+            var inventory = colliderObj.gameObject.AddComponent<InventoryBox>();
+            inventory.MaxSlots = 8;
+            inventory.InitialItems = new Dictionary<string, int>();
+            // Integer Random.Range excludes the max, so this always yields 1.
+            inventory.InitialItems["Meat"] = Random.Range(1, 2);
+            // Always 1 for the same reason.
+            inventory.InitialItems["Cloth"] = Random.Range(1, 2);
+            inventory.Name = AnimalName;
+            inventory.Init(Player.GameManager);
+            inventory.Undestroyable = true;
+        }
+    }
+}
