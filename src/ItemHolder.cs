@@ -1,6 +1,4 @@
 using Assets.Scripts.Controllers;
-using Assets.Scripts.Controllers.Providers;
-using Assets.Scripts.Models.FactoryManager.FactoryItems;
 using Assets.Scripts.Models.Items;
 using UnityEngine;
 

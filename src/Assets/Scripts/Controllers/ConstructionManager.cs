@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.Models;
-using Assets.Scripts.Models.FactoryManager;
-using Assets.Scripts.Models.FactoryManager.FactoryItems;
 using Assets.Scripts.Models.Items;
 using Assets.Scripts.Models.Items.Construction;
 using Assets.Scripts.Models.MapConstructions;
@@ -217,7 +215,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Lwall]))
                     {
                         string itemName = stage[ConstructionSquare.Lwall];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -238,7 +236,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Rwall]))
                     {
                         string itemName = stage[ConstructionSquare.Rwall];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -255,7 +253,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Uwall]))
                     {
                         string itemName = stage[ConstructionSquare.Uwall];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -272,7 +270,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Dwall]))
                     {
                         string itemName = stage[ConstructionSquare.Dwall];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -289,7 +287,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Ceil]))
                     {
                         string itemName = stage[ConstructionSquare.Ceil];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -306,7 +304,7 @@ namespace Assets.Scripts.Controllers
                     if (!string.IsNullOrEmpty(stage[ConstructionSquare.Stairs]))
                     {
                         string itemName = stage[ConstructionSquare.Stairs];
-                        ConstructionItem item = ItemHolderFactory.GetItem(itemName).Item as ConstructionItem;
+                        ConstructionItem item = FactoryManager.ItemHolderFactory.GetItem(itemName, 1).Item as ConstructionItem;
                         if (!ConstructionPrefabsDict.ContainsKey(itemName))
                         {
                             GameObject prefab = Resources.Load<GameObject>(item.ConstructionPrefab);
@@ -355,7 +353,7 @@ namespace Assets.Scripts.Controllers
             {
                 return;
             }
-            ItemHolder holder = ItemHolderFactory.GetItem(itemName);
+            ItemHolder holder = FactoryManager.ItemHolderFactory.GetItem(itemName, 1);
             ConstructionItem item = holder != null ? holder.Item as ConstructionItem : null;
             if (item == null)
             {

@@ -1216,6 +1216,18 @@ namespace Assets.Scripts.Models
 		
 		public override void UseItem(ItemHolder itemHolder)
 		{
+			// A null holder clears the hand, before any check reads the holder.
+			if (itemHolder == null || itemHolder.Item == null)
+			{
+				HandsAnimator.gameObject.SetActive(true);
+				if (CurrentHandWeapon != null)
+				{
+					Destroy(CurrentHandWeapon);
+					SetHandsAnimation("Idle");
+				}
+				return;
+			}
+
 			// The order of checks matters. Consumables are used first, equipment is then ignored,
 			// and recipes are added to crafting. Only after all of these is the item held in hand.
 			if (UseConsumableItem(itemHolder))
@@ -1234,17 +1246,6 @@ namespace Assets.Scripts.Models
 			}
 
 			HandsAnimator.gameObject.SetActive(true);
-			// A null holder clears the hand. This check comes after UseConsumableItem and the Item
-			// checks above, which already read itemHolder.
-			if (itemHolder == null || itemHolder.Item == null)
-			{
-				if (CurrentHandWeapon != null)
-				{
-					Destroy(CurrentHandWeapon);
-					SetHandsAnimation("Idle");
-				}
-				return;
-			}
 
 			//drop previously instantiated objects
 

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Controllers.CraftResources
+{
+    public enum CraftResourceType
+    {
+        Stone,
+        Wood
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Models.CharsEffects
+{
+    public enum ClothingCategory
+    {
+        Hat,
+        Vest,
+        Pants,
+        Boots
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Models.Interactive
+{
+    public interface IMoveable
+    {
+        bool Grab(PlayerViewController player);
+        bool Place();
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Assets.Scripts.Models
+{
+    public class InventoryBaseListSaveModel
+    {
+    }
+}

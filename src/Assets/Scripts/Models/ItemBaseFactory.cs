@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Models
+{
+    public class ItemBaseFactory
+    {
+    }
+}

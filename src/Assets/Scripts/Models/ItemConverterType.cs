@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Models
+{
+    public enum ItemConverterType
+    {
+        Furnace,
+        Cooker
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Models.MapConstructions
+{
+    public enum ConstructionObjectType
+    {
+        Foundation,
+        Wall,
+        Ceiling,
+        Stairs
+    }
+}

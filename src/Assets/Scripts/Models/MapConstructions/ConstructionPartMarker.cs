@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace Assets.Scripts.Models.MapConstructions
+{
+    /// <summary>
+    /// Sits on a placed construction part; the placers hold the door or window it gets.
+    /// </summary>
+    public class ConstructionPartMarker : MonoBehaviour
+    {
+        public GameObject DoorPlacer;
+        public GameObject WindowPlacer;
+        public ConstructionStageController StageController { get; private set; }
+
+        public void Init(ConstructionStageController stageController)
+        {
+            StageController = stageController;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Multiplayer
+{
+    public enum MultiplayerMode
+    {
+        Host,
+        Slave
+    }
+}

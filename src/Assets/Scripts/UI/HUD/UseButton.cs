@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Assets.Scripts.UI.HUD
+{
+    public class UseButton : MonoBehaviour
+    {
+        public UISprite FillSprite;
+    }
+}

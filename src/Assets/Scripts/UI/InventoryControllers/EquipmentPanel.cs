@@ -1,0 +1,6 @@
+namespace Assets.Scripts.UI.InventoryControllers
+{
+    public class EquipmentPanel : UIView
+    {
+    }
+}

@@ -1,0 +1,7 @@
+public enum ItemCategory
+{
+    Weapon,
+    Resource,
+    Сlothing,
+    Common
+}
