@@ -1,5 +1,5 @@
 // Stand-in for NGUI's widgets (UIWidget, UISprite, UILabel) and UIRoot. There is no renderer:
-// a label whose text changes while it is active prints "[path/of/label] text", which is the game's screen.
+// a label prints "[path/of/label] text" when it comes on screen and when its text changes there: the game's screen.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -18,6 +18,7 @@ public class UISprite : UIWidget
 public class UILabel : UIWidget
 {
     private string _text;
+    private bool _shown;
 
     public string text
     {
@@ -29,10 +30,25 @@ public class UILabel : UIWidget
                 return;
             }
             _text = value;
-            if (gameObject.activeInHierarchy)
+            if (_shown && gameObject.activeInHierarchy)
             {
-                Console.Out.WriteLine("[" + EngineHost.PathOf(transform) + "] " + value);
+                Print();
             }
+        }
+    }
+
+    // A label prints its text when it comes on screen, and each new text while it is there.
+    private void OnEnable()
+    {
+        _shown = true;
+        Print();
+    }
+
+    private void Print()
+    {
+        if (!string.IsNullOrEmpty(_text))
+        {
+            Console.Out.WriteLine("[" + EngineHost.PathOf(transform) + "] " + _text);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Assets.Scripts.Controllers
 
         public void SendMessageToAll(string message)
         {
-            throw new System.NotImplementedException();
+            _gameManager.Player.LocalMultiplayerController.SendMessageToAll(message);
         }
     }
 }

@@ -35,6 +35,18 @@ namespace Assets.Scripts.Multiplayer
             throw new System.NotImplementedException();
         }
 
+        /// <summary>
+        /// Sends a text to the other players while a multiplayer game runs.
+        /// </summary>
+        public void SendMessageToAll(string message)
+        {
+            if (!LocalMpGameWasStarted)
+            {
+                return;
+            }
+            throw new System.NotImplementedException();
+        }
+
         public void SendMyAnimationUpdate(int animationType)
         {
             throw new System.NotImplementedException();
