@@ -2,11 +2,16 @@ using UnityEngine;
 
 namespace Assets.Scripts.Controllers
 {
+    /// <summary>
+    /// The Colt in hand: the visible part of a shot. The player's ColtAttack aims and hits.
+    /// </summary>
     public class ColtController : MonoBehaviour
     {
+        public ParticleSystem MuzzleFlash;
+
         public void Attack()
         {
-            throw new System.NotImplementedException();
+            MuzzleFlash.Play();
         }
     }
 }

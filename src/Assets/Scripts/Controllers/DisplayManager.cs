@@ -10,9 +10,7 @@ namespace Assets.Scripts.Controllers
     {
         public UIView ShowView(GameObject prefab)
         {
-            GameObject view = Object.Instantiate(prefab);
-            view.transform.SetParent(UIRoot.list[0].transform, false);
-            return view.GetComponent<UIView>();
+            return Object.Instantiate(prefab, UIRoot.list[0].transform).GetComponent<UIView>();
         }
 
         public UIView ShowView(string prefabPath)

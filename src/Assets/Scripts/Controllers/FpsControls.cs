@@ -1,3 +1,4 @@
+using Assets.Scripts.Models;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers
@@ -46,6 +47,8 @@ namespace Assets.Scripts.Controllers
                 _verticalSpeed = 0;
             }
             transform.position = position;
+            // The player's own movement animation goes out to the other players.
+            GetComponent<PlayerViewController>().UpdateMovementAnimation();
         }
     }
 }

@@ -6,9 +6,7 @@ namespace Assets.Scripts.Controllers
     {
         public GameObject AddChild(GameObject parent, string prefabPath)
         {
-            GameObject child = Object.Instantiate(Resources.Load<GameObject>(prefabPath));
-            child.transform.SetParent(parent.transform, false);
-            return child;
+            return Object.Instantiate(Resources.Load<GameObject>(prefabPath), parent.transform);
         }
     }
 }

@@ -1480,9 +1480,9 @@ namespace Assets.Scripts.Models
 		// ========================== MULTIPLAYER METHODS
 		private void DoMultiplayerUpdate()
 		{
-			// Setup runs once, on the first frame after a game starts. The position is sent every
-			// update whether or not setup has finished.
-			if (LocalMultiplayerController.LocalMpGameWasStarted  && !MultiplayerReady)
+			// Setup runs once, on the first frame after a game starts (a slave stays not ready until
+			// the host's world arrives). The position is sent every update whether or not setup has finished.
+			if (LocalMultiplayerController.LocalMpGameWasStarted && _opponentScripts == null)
 			{
 				SetupMultiplayerGame();
 			}

@@ -37,6 +37,11 @@ namespace Assets.Scripts.Controllers.CraftResources
 
         void Start()
         {
+            // A node made through Init (from the host's world) keeps the amount it was given.
+            if (_initialized)
+            {
+                return;
+            }
             if (StepMining)
             {
                 // The int Random.Range excludes its maximum, so MaxInitialAmount itself is never

@@ -1,9 +1,11 @@
+using Assets.Scripts.Models;
+using Assets.Scripts.Models.MultiplayerWorld;
 using UnityEngine;
 
 namespace Assets.Scripts.Controllers.World
 {
     /// <summary>
-    /// An item stack lying in the world, to be picked up.
+    /// An item stack lying in the world, to be picked up. It tells the player how near it is.
     /// </summary>
     public class WorldItem : MonoBehaviour
     {
@@ -13,10 +15,23 @@ namespace Assets.Scripts.Controllers.World
         [HideInInspector]
         public int GlobalId = -1;
         public float SqrDistToPlayer { get; private set; }
+        private PlayerViewController _player;
+
+        void Start()
+        {
+            WorldObjectsPool.AddWorldItem(this);
+            _player = FindObjectOfType<GameManager>().Player;
+        }
+
+        void Update()
+        {
+            SqrDistToPlayer = (transform.position - _player.transform.position).sqrMagnitude;
+            _player.UpdateNearWorldItem(SqrDistToPlayer, this);
+        }
 
         public ItemHolder Get()
         {
-            throw new System.NotImplementedException();
+            return FactoryManager.ItemHolderFactory.GetItem(ItemType, Amount);
         }
     }
 }

@@ -1,10 +1,17 @@
+using UnityEngine;
+
 namespace Assets.Scripts.Controllers.World
 {
+    /// <summary>
+    /// A world item whose pick-up switches on another object.
+    /// </summary>
     public class WorldItemConditionSwitcher : WorldItem
     {
+        public GameObject ConditionObject;
+
         public void ActivateCondition()
         {
-            throw new System.NotImplementedException();
+            ConditionObject.SetActive(true);
         }
     }
 }

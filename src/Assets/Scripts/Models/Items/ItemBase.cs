@@ -40,6 +40,12 @@ namespace Assets.Scripts.Models.Items
         public string PackingItem { get; protected set; }
         public BaseItemEffect ItemEffect { get; protected set; }
 
+        // A mining item yields in full unless it names a smaller factor.
+        public ItemBase()
+        {
+            GetResourceFactor = 1;
+        }
+
         public override bool Equals(object obj)
         {
             ItemBase other = obj as ItemBase;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Assets.Scripts.Controllers;
 using Assets.Scripts.Models;
 using Assets.Scripts.Models.Items;
@@ -5,8 +6,19 @@ using UnityEngine;
 
 namespace Assets.Scripts.UI.HUD
 {
+    /// <summary>
+    /// The items the player can craft, a labelled child object each, named after the item's factory
+    /// id without spaces. A click takes the recipe's resources from the inventory and, after the
+    /// craft time, adds the item.
+    /// </summary>
     public class CraftPanel : MonoBehaviour
     {
+        /// <summary>
+        /// Factory ids of the items craftable from the start.
+        /// </summary>
+        public List<string> Items = new List<string>();
+        private readonly List<string> _listed = new List<string>();
+        private readonly List<CraftProgress> _crafts = new List<CraftProgress>();
         private GameManager _gameManager;
         private PlayerViewController _player;
 
@@ -14,11 +26,67 @@ namespace Assets.Scripts.UI.HUD
         {
             _gameManager = gameManager;
             _player = player;
+            foreach (string itemId in Items)
+            {
+                AddItem(FactoryManager.ItemHolderFactory.GetItem(itemId, 1).Item);
+            }
         }
 
         public bool AddItem(ItemBase item)
         {
-            throw new System.NotImplementedException();
+            if (_listed.Contains(item.Name))
+            {
+                return false;
+            }
+            _listed.Add(item.Name);
+            GameObject entry = new GameObject(item.Name.Replace(" ", ""));
+            entry.transform.SetParent(transform, false);
+            entry.AddComponent<UILabel>().text = item.Name;
+            string itemId = item.Name;
+            UIEventListener.Get(entry).onClick += go => Craft(itemId);
+            return true;
+        }
+
+        private void Craft(string itemId)
+        {
+            // A fresh item for each craft, so crafted tools do not share their durability.
+            ItemBase item = FactoryManager.ItemHolderFactory.GetItem(itemId, 1).Item;
+            string missing = string.Empty;
+            foreach (KeyValuePair<ItemBase, int> resource in item.Recipe)
+            {
+                int lacking = resource.Value - _player.Inventory.GetAmountResource(resource.Key.GetType());
+                if (lacking > 0)
+                {
+                    missing += " " + resource.Key.Name + " x" + lacking;
+                }
+            }
+            if (missing.Length > 0)
+            {
+                _player.MainHud.InfoLog.ShowText("Not enough resources:" + missing);
+                return;
+            }
+            foreach (KeyValuePair<ItemBase, int> resource in item.Recipe)
+            {
+                _player.Inventory.RemoveResource(resource.Key.GetType(), resource.Value);
+            }
+            CraftProgress craft = new CraftProgress();
+            craft.Init(item, 1);
+            _crafts.Add(craft);
+            _player.MainHud.InfoLog.ShowText(item.Name + " crafting");
+        }
+
+        void Update()
+        {
+            for (int i = 0; i < _crafts.Count; i++)
+            {
+                if (_crafts[i].IsDone())
+                {
+                    ItemHolder itemHolder = _crafts[i].GetItem();
+                    _crafts.RemoveAt(i--);
+                    _player.Inventory.Add(itemHolder);
+                    _player.MainHud.InfoLog.ShowText(itemHolder.Item.Name + " " + itemHolder.Amount + " crafted");
+                }
+            }
         }
     }
 }

@@ -44,6 +44,12 @@ namespace Assets.Scripts.UI.InventoryControllers
             }
         }
 
+        // A pick-up or a craft changes the inventory without telling the panel.
+        void Update()
+        {
+            Refresh();
+        }
+
         private void SlotClicked(GameObject go)
         {
             ActiveSlot = go.GetComponent<QuickSlot>();

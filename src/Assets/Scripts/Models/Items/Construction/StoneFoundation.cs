@@ -13,7 +13,8 @@ namespace Assets.Scripts.Models.Items.Construction
             LocalizedName = "item-stone_foundation";
             IconSprite = "Item_StoneFoundation";
             Prefab = "Prefabs/Items/StoneFoundation";
-            ConstructionPrefab = "Prefabs/Constructions/StoneFoundation";
+            // A stone foundation has the shape of a wood one.
+            ConstructionPrefab = "Prefabs/Constructions/WoodFoundation";
             ConstructionPrefabTemplate = "Prefabs/Constructions/StoneFoundationTemplate";
             ConstructionType = ConstructionObjectType.Foundation;
             PositionsInBuildSquare = new List<Vector3> { new Vector3(2, 0, 2) };
