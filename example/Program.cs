@@ -66,7 +66,13 @@ namespace Example
                     UIEventListener.Get(UiObject(arg)).Press(false);
                     break;
                 case "key":
-                    EngineHost.SetKeysDown((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                    KeyCode key;
+                    if (!Enum.TryParse(arg, true, out key))
+                    {
+                        Console.WriteLine("unknown key: " + arg);
+                        return true;
+                    }
+                    EngineHost.SetKeysDown(key);
                     break;
                 case "look":
                     Look(GameObject.Find(arg));

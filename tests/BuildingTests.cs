@@ -22,6 +22,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GridRuleAgreesOnTheSquare()
+        {
+            Assets.Scripts.Controllers.ConstructionManager manager = GameManager.ConstructionManager;
+            Vector3 point = new Vector3(9.7f, 3, 5.2f);
+            Assert.True(Assets.Scripts.Controllers.ConstructionManager.GetConstrItemPos(new Assets.Scripts.Models.Items.Construction.WoodWall(), point) == new Vector3(10, 3, 4));
+            Assert.False(manager.IsPlaceBusy(point));
+            ConstructionSquare square = manager.PlaceFoundation(point);
+            Assert.Equal(8, square.PosX);
+            Assert.Equal(4, square.PosZ);
+            Assert.True(manager.IsPlaceBusy(new Vector3(11.9f, 0, 7.9f)));
+            Assert.False(manager.IsPlaceBusy(new Vector3(12.1f, 0, 7.9f)));
+        }
+
+        [Fact]
         public void FoundationIsBuiltOnAFreeSquareAndShowsItsSlotsInConstructionMode()
         {
             ConstructionFoundationController foundation = BuildFoundation();

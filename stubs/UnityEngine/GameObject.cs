@@ -1,246 +1,179 @@
-// Stand-in for Unity's GameObject: a named object in the scene holding a Transform and components.
+// Stand-in for Unity's GameObject and Transform: named objects holding components, in a parent/child
+// hierarchy with local and world position, rotation and scale. Non-uniform scale under rotation is
+// approximated (lossyScale multiplies the scales down the chain).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public sealed class GameObject : Object
 {
-    public sealed class GameObject : Object
+    internal readonly List<Component> components = new();
+    // sceneRoot, for a root object: whether its hierarchy is in the scene (false for prefab templates).
+    internal bool sceneRoot, activeFlag = true;
+    public Transform transform { get; }
+    public GameObject gameObject => this;
+    public int layer { get; set; }
+    public bool activeSelf => activeFlag;
+    public bool activeInHierarchy => destroyed || activeFlag && (transform.parentT?.gameObject.activeInHierarchy ?? true);
+    // Part of the scene: not destroyed and under a scene root.
+    internal bool InScene => !destroyed && (transform.parentT?.gameObject.InScene ?? sceneRoot);
+    internal bool Live => InScene && activeInHierarchy;
+
+    public GameObject(string name) : this(name, true)
     {
-        internal readonly List<Component> components = new List<Component>();
+    }
 
-        /// <summary>For a root object: whether its hierarchy is in the scene (false for prefab templates).</summary>
-        internal bool sceneRoot;
+    internal GameObject(string name, bool inScene)
+    {
+        this.name = name;
+        sceneRoot = inScene;
+        components.Add(transform = new Transform { go = this });
+        EngineHost.Register(this);
+    }
 
-        internal bool activeFlag = true;
-        private readonly Transform _transform;
-
-        public GameObject() : this("New Game Object")
+    public void SetActive(bool value)
+    {
+        if (activeFlag != value)
         {
-        }
-
-        public GameObject(string name) : this(name, true)
-        {
-        }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type type in components)
-            {
-                AddComponent(type);
-            }
-        }
-
-        internal GameObject(string name, bool inScene)
-        {
-            this.name = name;
-            sceneRoot = inScene;
-            _transform = new Transform();
-            Attach(_transform);
-            EngineHost.Register(this);
-        }
-
-        public Transform transform => _transform;
-        public GameObject gameObject => this;
-        public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
-        public bool activeSelf => activeFlag;
-
-        public bool activeInHierarchy
-        {
-            get
-            {
-                for (Transform t = _transform; t != null; t = t.parentT)
-                {
-                    if (!t.gameObject.activeFlag)
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
-        }
-
-        /// <summary>Whether the object is part of the scene: not destroyed and under a scene root.</summary>
-        internal bool InScene
-        {
-            get
-            {
-                if (destroyed)
-                {
-                    return false;
-                }
-                Transform t = _transform;
-                while (t.parentT != null)
-                {
-                    t = t.parentT;
-                }
-                return t.gameObject.sceneRoot;
-            }
-        }
-
-        public bool CompareTag(string value) => tag == value;
-
-        public void SetActive(bool value)
-        {
-            if (activeFlag == value)
-            {
-                return;
-            }
-            bool before = InScene && activeInHierarchy;
+            bool before = Live;
             if (before)
             {
                 EngineHost.DeactivateTree(this);
             }
             activeFlag = value;
-            if (!before && InScene && activeInHierarchy)
+            if (!before)
             {
                 EngineHost.ActivateTree(this);
             }
         }
+    }
 
-        /// <summary>An active scene object by name, or by path "Root/Child/Leaf" from a root.</summary>
-        public static GameObject Find(string name)
+    // An active scene object by name, or by path "Root/Child/Leaf" from a root.
+    public static GameObject Find(string name)
+    {
+        string[] path = name.TrimStart('/').Split('/', 2);
+        foreach (GameObject go in EngineHost.SceneObjects())
         {
-            if (string.IsNullOrEmpty(name))
+            GameObject found = path.Length == 1 ? go : go.transform.parentT == null ? go.transform.Find(path[1])?.gameObject : null;
+            if (go.activeInHierarchy && go.name == path[0] && found != null && found.activeInHierarchy)
             {
-                return null;
-            }
-            string path = name.TrimStart('/');
-            int slash = path.IndexOf('/');
-            foreach (GameObject go in EngineHost.SceneObjects())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (slash < 0 && go.name == path)
-                {
-                    return go;
-                }
-                if (slash >= 0 && go._transform.parentT == null && go.name == path.Substring(0, slash))
-                {
-                    Transform found = go._transform.Find(path.Substring(slash + 1));
-                    if (found != null && found.gameObject.activeInHierarchy)
-                    {
-                        return found.gameObject;
-                    }
-                }
-            }
-            return null;
-        }
-
-        internal void Attach(Component component)
-        {
-            component.go = this;
-            components.Add(component);
-        }
-
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
-        public Component AddComponent(Type type)
-        {
-            if (type == typeof(Transform))
-            {
-                return _transform;
-            }
-            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                foreach (Type requiredType in new[] { required.m_Type0, required.m_Type1, required.m_Type2 })
-                {
-                    if (requiredType != null && GetComponent(requiredType) == null)
-                    {
-                        AddComponent(requiredType);
-                    }
-                }
-            }
-            Component component = Component.Create(type);
-            Attach(component);
-            if (InScene && activeInHierarchy && component is MonoBehaviour behaviour)
-            {
-                EngineHost.Activate(behaviour);
-            }
-            return component;
-        }
-
-        public T GetComponent<T>()
-        {
-            foreach (Component c in components)
-            {
-                if (!c.destroyed && c is T found)
-                {
-                    return found;
-                }
-            }
-            return default;
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (!c.destroyed && type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> result = new List<T>();
-            foreach (Component c in components)
-            {
-                if (!c.destroyed && c is T found)
-                {
-                    result.Add(found);
-                }
-            }
-            return result.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            List<T> result = new List<T>();
-            CollectInChildren(this, includeInactive, result);
-            return result.ToArray();
-        }
-
-        private static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> result)
-        {
-            if (!includeInactive && !go.activeInHierarchy)
-            {
-                return;
-            }
-            result.AddRange(go.GetComponents<T>());
-            foreach (Transform child in go._transform.children.ToArray())
-            {
-                CollectInChildren(child.gameObject, includeInactive, result);
+                return found;
             }
         }
+        return null;
+    }
 
-        public T GetComponentInParent<T>(bool includeInactive = false)
+    public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+    internal Component AddComponent(Type type)
+    {
+        Component component = (Component)Activator.CreateInstance(type);
+        component.go = this;
+        components.Add(component);
+        if (Live && component is MonoBehaviour behaviour)
         {
-            for (Transform t = _transform; t != null; t = t.parentT)
-            {
-                if (includeInactive || t.gameObject.activeInHierarchy)
-                {
-                    T found = t.gameObject.GetComponent<T>();
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-            }
-            return default;
+            EngineHost.Activate(behaviour);
         }
+        return component;
+    }
+
+    public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
+
+    // Depth first, this object's own components first; nothing when inactive.
+    public T GetComponentInChildren<T>() => !activeInHierarchy ? default
+        : transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).Prepend(GetComponent<T>()).FirstOrDefault(c => c != null);
+}
+
+public class Transform : Component
+{
+    internal Transform parentT;
+    internal readonly List<Transform> children = new();
+    public Vector3 localPosition { get; set; }
+    public Quaternion localRotation { get; set; } = Quaternion.identity;
+    public Vector3 localScale { get; set; } = Vector3.one;
+    public Transform parent { get => parentT; set => SetParent(value); }
+
+    public void SetParent(Transform newParent, bool worldPositionStays = true)
+    {
+        if (ReferenceEquals(newParent, parentT))
+        {
+            return;
+        }
+        GameObject owner = gameObject;
+        bool wasInScene = owner.InScene, wasActive = owner.Live;
+        Vector3 worldPosition = position, worldScale = lossyScale;
+        Quaternion worldRotation = rotation;
+        parentT?.children.Remove(this);
+        parentT = newParent;
+        newParent?.children.Add(this);
+        if (newParent is null)
+        {
+            owner.sceneRoot = wasInScene;
+        }
+        if (worldPositionStays)
+        {
+            position = worldPosition;
+            rotation = worldRotation;
+            localScale = Divide(worldScale, newParent?.lossyScale ?? Vector3.one);
+        }
+        if (wasActive && !owner.Live)
+        {
+            EngineHost.DeactivateTree(owner);
+        }
+        else if (!wasActive)
+        {
+            EngineHost.ActivateTree(owner);
+        }
+    }
+
+    // Sets the parent without any lifecycle calls (used while building copies and templates).
+    internal void AttachRaw(Transform newParent)
+    {
+        parentT = newParent;
+        newParent.children.Add(this);
+    }
+
+    private static Vector3 Divide(Vector3 a, Vector3 b) => new(b.x == 0f ? 0f : a.x / b.x, b.y == 0f ? 0f : a.y / b.y, b.z == 0f ? 0f : a.z / b.z);
+
+    public Vector3 position
+    {
+        get => parentT == null ? localPosition : parentT.TransformPoint(localPosition);
+        set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
+    }
+
+    public Quaternion rotation
+    {
+        get => parentT == null ? localRotation : parentT.rotation * localRotation;
+        set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+    }
+
+    public Vector3 eulerAngles => rotation.eulerAngles;
+    internal Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
+    public Vector3 forward => rotation * Vector3.forward;
+    public Vector3 right => rotation * Vector3.right;
+
+    internal Vector3 TransformPoint(Vector3 point)
+    {
+        Vector3 inParent = localPosition + localRotation * Vector3.Scale(localScale, point);
+        return parentT == null ? inParent : parentT.TransformPoint(inParent);
+    }
+
+    internal Vector3 InverseTransformPoint(Vector3 point)
+    {
+        Vector3 inParent = parentT == null ? point : parentT.InverseTransformPoint(point);
+        return Divide(Quaternion.Inverse(localRotation) * (inParent - localPosition), localScale);
+    }
+
+    // A direct child by name, or a descendant by path "A/B/C"; inactive ones included.
+    public Transform Find(string path)
+    {
+        Transform current = this;
+        foreach (string part in path.Split('/').Where(p => p.Length > 0 && p != "."))
+        {
+            current = current?.children.Find(c => c.name == part);
+        }
+        return current;
     }
 }

@@ -1,130 +1,124 @@
-// Stand-in for Unity's UnityEngine.Object: names, instance ids, Unity's null semantics,
-// Destroy (deferred to the end of the frame), Find and Instantiate.
+// Stand-in for Unity's Object, Component and MonoBehaviour: Unity's null semantics for destroyed objects,
+// Destroy (deferred to the end of the frame), FindObjectOfType, Instantiate and coroutines.
 using System;
-using System.Collections.Generic;
+using System.Collections;
+using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class Object
 {
-    public class Object
+    // Set once the engine has destroyed the object; it then compares equal to null.
+    internal bool destroyed;
+    public virtual string name { get; set; }
+    internal static bool IsAlive(Object o) => o is { destroyed: false };
+    public static implicit operator bool(Object o) => IsAlive(o);
+    public static bool operator ==(Object a, Object b) => a is null ? !IsAlive(b) : b is null ? !IsAlive(a) : ReferenceEquals(a, b);
+    public static bool operator !=(Object a, Object b) => !(a == b);
+    public override bool Equals(object other) => other == null ? !IsAlive(this) : ReferenceEquals(this, other);
+    public override int GetHashCode() => base.GetHashCode();
+    public override string ToString() => name;
+    public static void Destroy(GameObject obj) => EngineHost.ScheduleDestroy(obj);
+    // The first object of type T (a class or an interface) on an active scene object.
+    public static T FindObjectOfType<T>() => EngineHost.FindInScene<T>().FirstOrDefault();
+    public static T[] FindObjectsOfType<T>() => EngineHost.FindInScene<T>().ToArray();
+    public static GameObject Instantiate(GameObject original, Transform parent = null) => Cloner.Instantiate(original, parent, null, default);
+    public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => Cloner.Instantiate(original, null, position, rotation);
+}
+
+public class Component : Object
+{
+    internal GameObject go;
+    public GameObject gameObject => go;
+    public Transform transform => go.transform;
+    public override string name { get => go.name; set => go.name = value; }
+    public T GetComponent<T>() => go.GetComponent<T>();
+    public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+
+    public T GetComponentInParent<T>()
     {
-        private static int _nextId;
-        private int _id = ++_nextId;
-        private string _name;
-
-        /// <summary>Set once the engine has destroyed the object; it then compares equal to null.</summary>
-        internal bool destroyed;
-
-        public virtual string name
+        for (Transform t = transform; t != null; t = t.parentT)
         {
-            get => _name;
-            set => _name = value;
-        }
-
-        public int GetInstanceID() => _id;
-
-        internal static bool IsAlive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
-
-        public static implicit operator bool(Object o) => IsAlive(o);
-
-        public static bool operator ==(Object a, Object b)
-        {
-            bool aNull = ReferenceEquals(a, null);
-            bool bNull = ReferenceEquals(b, null);
-            if (aNull && bNull)
-            {
-                return true;
-            }
-            if (bNull)
-            {
-                return !IsAlive(a);
-            }
-            if (aNull)
-            {
-                return !IsAlive(b);
-            }
-            return ReferenceEquals(a, b);
-        }
-
-        public static bool operator !=(Object a, Object b) => !(a == b);
-
-        public override bool Equals(object other)
-        {
-            if (other == null)
-            {
-                return !IsAlive(this);
-            }
-            return other is Object o && this == o;
-        }
-
-        public override int GetHashCode() => _id;
-
-        public override string ToString() => name;
-
-        public static void Destroy(Object obj) => EngineHost.ScheduleDestroy(obj, 0f);
-
-        public static void Destroy(Object obj, float delay) => EngineHost.ScheduleDestroy(obj, delay);
-
-        public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj, true);
-
-        /// <summary>The first object of type T on an active scene object (T may be a class or an interface).</summary>
-        public static T FindObjectOfType<T>()
-        {
-            foreach (T found in EngineHost.FindInScene<T>())
+            if (t.go.activeInHierarchy && t.go.GetComponent<T>() is T found)
             {
                 return found;
             }
-            return default;
         }
+        return default;
+    }
+}
 
-        public static T[] FindObjectsOfType<T>() => new List<T>(EngineHost.FindInScene<T>()).ToArray();
+public class MonoBehaviour : Component
+{
+    internal bool awoken, started, enabledFlag = true;
 
-        public static Object FindObjectOfType(Type type)
+    public bool enabled
+    {
+        get => enabledFlag;
+        set
         {
-            foreach (Object found in EngineHost.FindInScene<Object>())
+            if (enabledFlag != value)
             {
-                if (type.IsInstanceOfType(found))
+                enabledFlag = value;
+                if (awoken && go.Live)
                 {
-                    return found;
+                    EngineHost.Send(this, value ? "OnEnable" : "OnDisable");
                 }
             }
-            return null;
         }
+    }
 
-        public static Object Instantiate(Object original) => Cloner.Instantiate(original, null, false, null, null);
+    // Starts a coroutine; its first step runs at once, as in Unity.
+    public Coroutine StartCoroutine(IEnumerator routine)
+    {
+        Coroutine coroutine = new(this, routine);
+        EngineHost.coroutines.Add(coroutine);
+        coroutine.Step();
+        return coroutine;
+    }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+    public void StopCoroutine(Coroutine coroutine) => coroutine.done = true;
+
+    internal void StopAllCoroutines() => EngineHost.coroutines.FindAll(c => c.owner == this).ForEach(c => c.done = true);
+}
+
+public sealed class WaitForSeconds(float seconds)
+{
+    internal readonly float seconds = seconds;
+}
+
+// A running coroutine: advanced once per frame after Update until its routine ends.
+public sealed class Coroutine(MonoBehaviour owner, IEnumerator routine)
+{
+    internal readonly MonoBehaviour owner = owner;
+    internal bool done;
+    private Coroutine _waitingOn;
+    private double _resumeTime;
+    private int _lastStepFrame = -1;
+
+    // Runs the routine up to its next yield, unless it is still waiting or already ran this frame.
+    internal void Step()
+    {
+        if (done || _lastStepFrame == Time.frameCount || _waitingOn is { done: false } || Time.timeD < _resumeTime)
         {
-            return Cloner.Instantiate(original, null, false, position, rotation);
+            return;
         }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+        _waitingOn = null;
+        _lastStepFrame = Time.frameCount;
+        try
         {
-            return Cloner.Instantiate(original, parent, false, position, rotation);
+            done = !routine.MoveNext();
         }
-
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent, false, null, null);
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
+        catch (Exception e)
         {
-            return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
+            Debug.LogError(e);
+            done = true;
         }
-
-        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        switch (done ? null : routine.Current)
         {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-
-        /// <summary>A shallow copy with a fresh id, for assets that are not game objects.</summary>
-        internal Object CloneAsset()
-        {
-            Object copy = (Object)MemberwiseClone();
-            copy._id = ++_nextId;
-            copy.destroyed = false;
-            return copy;
+            case WaitForSeconds wait: _resumeTime = Time.timeD + wait.seconds; break;
+            case Coroutine other: _waitingOn = other; break;
+            case IEnumerator nested: _waitingOn = owner.StartCoroutine(nested); break;
         }
     }
 }

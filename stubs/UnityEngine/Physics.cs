@@ -1,218 +1,117 @@
 // Stand-in for Unity's colliders, terrain, raycasts and camera: rays are tested against the oriented
 // boxes of BoxColliders and the flat planes of TerrainColliders; the nearest hit wins.
 using System;
-using System.Collections.Generic;
+using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public abstract class Collider : Component
 {
-    public class Collider : Component
+    // The world axis-aligned box around the collider.
+    public virtual Bounds bounds => new(transform.position, Vector3.zero);
+    // The distance along the ray to where it enters the collider; negative when it misses.
+    internal abstract float Distance(Ray ray);
+}
+
+public class BoxCollider : Collider
+{
+    public Vector3 center, size = Vector3.one;
+
+    private Vector3 HalfExtents => Abs(Vector3.Scale(size, transform.lossyScale)) * 0.5f;
+    private static Vector3 Abs(Vector3 v) => new(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z));
+
+    public override Bounds bounds
     {
-        public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
-
-        /// <summary>The world axis-aligned box around the collider.</summary>
-        public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
-
-        internal virtual bool RaycastLocal(Ray ray, out float distance, out Vector3 normal)
+        get
         {
-            distance = 0f;
-            normal = Vector3.zero;
-            return false;
-        }
-    }
-
-    public class BoxCollider : Collider
-    {
-        public Vector3 center { get; set; } = Vector3.zero;
-        public Vector3 size { get; set; } = Vector3.one;
-
-        private Vector3 HalfExtents
-        {
-            get
-            {
-                Vector3 scale = transform.lossyScale;
-                return new Vector3(Math.Abs(size.x * scale.x), Math.Abs(size.y * scale.y), Math.Abs(size.z * scale.z)) * 0.5f;
-            }
-        }
-
-        public override Bounds bounds
-        {
-            get
-            {
-                Vector3 half = HalfExtents;
-                Quaternion rotation = transform.rotation;
-                Vector3 ax = rotation * new Vector3(half.x, 0f, 0f);
-                Vector3 ay = rotation * new Vector3(0f, half.y, 0f);
-                Vector3 az = rotation * new Vector3(0f, 0f, half.z);
-                Vector3 extents = new Vector3(
-                    Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x),
-                    Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y),
-                    Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
-                return new Bounds(transform.TransformPoint(center), extents * 2f);
-            }
-        }
-
-        internal override bool RaycastLocal(Ray ray, out float distance, out Vector3 normal)
-        {
-            distance = 0f;
-            normal = Vector3.zero;
-            Quaternion rotation = transform.rotation;
-            Quaternion inverse = Quaternion.Inverse(rotation);
-            Vector3 origin = inverse * (ray.origin - transform.TransformPoint(center));
-            Vector3 direction = inverse * ray.direction;
             Vector3 half = HalfExtents;
-            float tMin = float.NegativeInfinity;
-            float tMax = float.PositiveInfinity;
-            int hitAxis = -1;
-            for (int axis = 0; axis < 3; axis++)
-            {
-                if (Math.Abs(direction[axis]) < 1e-9f)
-                {
-                    if (Math.Abs(origin[axis]) > half[axis])
-                    {
-                        return false;
-                    }
-                    continue;
-                }
-                float t1 = (-half[axis] - origin[axis]) / direction[axis];
-                float t2 = (half[axis] - origin[axis]) / direction[axis];
-                if (t1 > t2)
-                {
-                    (t1, t2) = (t2, t1);
-                }
-                if (t1 > tMin)
-                {
-                    tMin = t1;
-                    hitAxis = axis;
-                }
-                tMax = Math.Min(tMax, t2);
-                if (tMin > tMax)
-                {
-                    return false;
-                }
-            }
-            // As in Unity, a ray that starts inside the box does not hit it.
-            if (tMin < 0f || hitAxis < 0)
-            {
-                return false;
-            }
-            Vector3 localNormal = Vector3.zero;
-            localNormal[hitAxis] = direction[hitAxis] > 0f ? -1f : 1f;
-            normal = rotation * localNormal;
-            distance = tMin;
-            return true;
+            Quaternion rotation = transform.rotation;
+            Vector3 extents = Abs(rotation * new Vector3(half.x, 0f, 0f)) + Abs(rotation * new Vector3(0f, half.y, 0f)) + Abs(rotation * new Vector3(0f, 0f, half.z));
+            return new Bounds(transform.TransformPoint(center), extents * 2f);
         }
     }
 
-    /// <summary>The terrain's collider: the horizontal plane at its object's height, hit from above.</summary>
-    public class TerrainCollider : Collider
+    internal override float Distance(Ray ray)
     {
-        internal override bool RaycastLocal(Ray ray, out float distance, out Vector3 normal)
+        Quaternion inverse = Quaternion.Inverse(transform.rotation);
+        Vector3 origin = inverse * (ray.origin - transform.TransformPoint(center)), direction = inverse * ray.direction, half = HalfExtents;
+        float tMin = float.NegativeInfinity, tMax = float.PositiveInfinity;
+        for (int axis = 0; axis < 3; axis++)
         {
-            float height = transform.position.y;
-            normal = Vector3.up;
-            distance = 0f;
-            if (ray.origin.y < height || ray.direction.y >= 0f)
+            if (Math.Abs(direction[axis]) < 1e-9f)
             {
-                return false;
+                if (Math.Abs(origin[axis]) > half[axis])
+                {
+                    return -1f;
+                }
+                continue;
             }
-            distance = (ray.origin.y - height) / -ray.direction.y;
-            return true;
-        }
-    }
-
-    public class Terrain : Component
-    {
-        /// <summary>The first Terrain on an active scene object.</summary>
-        public static Terrain activeTerrain => Object.FindObjectOfType<Terrain>();
-
-        /// <summary>The terrain is flat: its height everywhere is its object's world y.</summary>
-        public float SampleHeight(Vector3 worldPosition) => transform.position.y;
-    }
-
-    public static class Physics
-    {
-        public const int IgnoreRaycastLayer = 2;
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity)
-        {
-            RaycastHit[] hits = RaycastAll(ray, maxDistance);
-            hitInfo = hits.Length > 0 ? hits[0] : default;
-            return hits.Length > 0;
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity) => Raycast(ray, out RaycastHit _, maxDistance);
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity)
-        {
-            return Raycast(new Ray(origin, direction), out RaycastHit _, maxDistance);
-        }
-
-        /// <summary>Every hit within maxDistance, nearest first.</summary>
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity)
-        {
-            List<RaycastHit> hits = new List<RaycastHit>();
-            foreach (GameObject go in EngineHost.SceneObjects())
+            float t1 = (-half[axis] - origin[axis]) / direction[axis], t2 = (half[axis] - origin[axis]) / direction[axis];
+            if (t1 > t2)
             {
-                if (go.layer == IgnoreRaycastLayer || !go.activeInHierarchy)
-                {
-                    continue;
-                }
-                foreach (Component component in go.components)
-                {
-                    if (component is Collider collider && !collider.destroyed && collider.enabled
-                        && collider.RaycastLocal(ray, out float distance, out Vector3 normal) && distance <= maxDistance)
-                    {
-                        hits.Add(new RaycastHit { collider = collider, distance = distance, point = ray.GetPoint(distance), normal = normal });
-                    }
-                }
+                (t1, t2) = (t2, t1);
             }
-            hits.Sort((a, b) => a.distance.CompareTo(b.distance));
-            return hits.ToArray();
-        }
-    }
-
-    public class Camera : Behaviour
-    {
-        public float fieldOfView { get; set; } = 60f;
-        public float aspect { get; set; } = 16f / 9f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
-
-        /// <summary>The first enabled camera tagged "MainCamera" on an active scene object, else the first enabled camera.</summary>
-        public static Camera main
-        {
-            get
+            tMin = t1 > tMin ? t1 : tMin;
+            tMax = Math.Min(tMax, t2);
+            if (tMin > tMax)
             {
-                Camera first = null;
-                foreach (Camera camera in EngineHost.FindInScene<Camera>())
-                {
-                    if (!camera.enabled)
-                    {
-                        continue;
-                    }
-                    if (camera.CompareTag("MainCamera"))
-                    {
-                        return camera;
-                    }
-                    first = first ?? camera;
-                }
-                return first;
+                return -1f;
             }
         }
+        // As in Unity, a ray that starts inside the box does not hit it: tMin is then negative.
+        return tMin;
+    }
+}
 
-        /// <summary>A ray from the camera's position; (0.5, 0.5) is exactly along its forward.</summary>
-        public Ray ViewportPointToRay(Vector3 position)
+// The terrain's collider: the horizontal plane at its object's height, hit from above.
+public class TerrainCollider : Collider
+{
+    internal override float Distance(Ray ray)
+    {
+        float height = transform.position.y;
+        return ray.origin.y >= height && ray.direction.y < 0f ? (ray.origin.y - height) / -ray.direction.y : -1f;
+    }
+}
+
+public class Terrain : Component
+{
+    // The first Terrain on an active scene object.
+    public static Terrain activeTerrain => Object.FindObjectOfType<Terrain>();
+    // The terrain is flat: its height everywhere is its object's world y.
+    public float SampleHeight(Vector3 worldPosition) => transform.position.y;
+}
+
+public static class Physics
+{
+    // The nearest hit within maxDistance on a collider of an active scene object outside the Ignore Raycast layer (2).
+    public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+    {
+        hitInfo = default;
+        foreach (GameObject go in EngineHost.SceneObjects().Where(g => g.layer != 2 && g.activeInHierarchy))
         {
-            float halfHeight = (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-            float halfWidth = halfHeight * aspect;
-            Vector3 local = new Vector3((position.x - 0.5f) * 2f * halfWidth, (position.y - 0.5f) * 2f * halfHeight, 1f);
-            return new Ray(transform.position, transform.rotation * local);
+            foreach (Collider collider in go.components.OfType<Collider>())
+            {
+                float distance = collider.Distance(ray);
+                if (distance >= 0f && distance <= maxDistance && (hitInfo.collider is null || distance < hitInfo.distance))
+                {
+                    hitInfo = new RaycastHit { collider = collider, distance = distance, point = ray.origin + ray.direction * distance };
+                }
+            }
         }
+        return hitInfo.collider is not null;
+    }
+}
+
+public class Camera : Component
+{
+    private readonly float _fieldOfView = 60f, _aspect = 16f / 9f;
+    // The first camera on an active scene object.
+    public static Camera main => Object.FindObjectOfType<Camera>();
+
+    // A ray from the camera's position; (0.5, 0.5) is exactly along its forward.
+    public Ray ViewportPointToRay(Vector3 position)
+    {
+        float halfHeight = (float)Math.Tan(_fieldOfView * 0.5f * Mathf.Deg2Rad), halfWidth = halfHeight * _aspect;
+        return new Ray(transform.position, transform.rotation * new Vector3((position.x - 0.5f) * 2f * halfWidth, (position.y - 0.5f) * 2f * halfHeight, 1f));
     }
 }
