@@ -28,6 +28,18 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AFullInventoryLeavesTheWorldItemInTheWorld()
+        {
+            for (int i = 0; i < Player.Inventory.MaxSlotsAmount; i++)
+            {
+                Player.Inventory.Add(Assets.Scripts.Models.FactoryManager.ItemHolderFactory.GetItem("Bow", 1));
+            }
+            PickUp("Wood");
+            Assert.False(UnityEngine.GameObject.Find("Wood") == null);
+            Assert.Equal(0, Player.Inventory.GetAmountResource(typeof(WoodResource)));
+        }
+
+        [Fact]
         public void DrinkingBottledWaterRaisesThirstAndLeavesTheBottle()
         {
             Player.Thirst = 50;
