@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Scripts.Controllers;
 using Assets.Scripts.Models.Items;
 using Assets.Scripts.Multiplayer.JsonMessages;
@@ -27,11 +28,7 @@ namespace Assets.Scripts.Models.MapConstructions
             GameManager = gameManager;
             for (int i = square.StagesList.Count; i < StagesControllers.Count; i++)
             {
-                square.StagesList.Add(new Dictionary<string, string>
-                {
-                    { ConstructionSquare.Lwall, "" }, { ConstructionSquare.Rwall, "" }, { ConstructionSquare.Uwall, "" },
-                    { ConstructionSquare.Dwall, "" }, { ConstructionSquare.Ceil, "" }, { ConstructionSquare.Stairs, "" }
-                });
+                square.StagesList.Add(ConstructionSquare.PartKeys.ToDictionary(key => key, key => ""));
             }
             for (int i = 0; i < StagesControllers.Count; i++)
             {

@@ -14,6 +14,8 @@ namespace Assets.Scripts.Models.MapConstructions
         public const string Dwall = "Dwall";
         public const string Ceil = "Ceil";
         public const string Stairs = "Stairs";
+        // The part keys in the order of ConstructionPartType.
+        public static readonly string[] PartKeys = { Lwall, Rwall, Uwall, Dwall, Ceil, Stairs };
 
         public int PosX { get; private set; }
         public int PosZ { get; private set; }

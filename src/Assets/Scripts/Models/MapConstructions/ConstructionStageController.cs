@@ -11,12 +11,6 @@ namespace Assets.Scripts.Models.MapConstructions
     /// </summary>
     public class ConstructionStageController : MonoBehaviour
     {
-        private static readonly string[] Keys =
-        {
-            ConstructionSquare.Lwall, ConstructionSquare.Rwall, ConstructionSquare.Uwall,
-            ConstructionSquare.Dwall, ConstructionSquare.Ceil, ConstructionSquare.Stairs
-        };
-
         public GameObject LWall;
         public GameObject RWall;
         public GameObject UWall;
@@ -97,7 +91,7 @@ namespace Assets.Scripts.Models.MapConstructions
             SetPart((ConstructionPartType)i, part);
             ConstructionPartMarker marker = part.GetComponent<ConstructionPartMarker>();
             marker.Init(this);
-            _foundation.Square.StagesList[_stage][Keys[i]] = marker.ItemName;
+            _foundation.Square.StagesList[_stage][ConstructionSquare.PartKeys[i]] = marker.ItemName;
             UpdateColliders();
             CheckMaxStage();
             if (!fromMessage)
@@ -120,7 +114,7 @@ namespace Assets.Scripts.Models.MapConstructions
                 Destroy(part);
             }
             SetPart(partType, null);
-            _foundation.Square.StagesList[_stage][Keys[(int)partType]] = "";
+            _foundation.Square.StagesList[_stage][ConstructionSquare.PartKeys[(int)partType]] = "";
             UpdateColliders();
         }
 

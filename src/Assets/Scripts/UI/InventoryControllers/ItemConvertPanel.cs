@@ -15,13 +15,13 @@ namespace Assets.Scripts.UI.InventoryControllers
         public InventoryBase OutputInventory;
         public GameObject StartConvertButton;
         public GameObject StopConvertButton;
-        public List<UILabel> InputSlots = new List<UILabel>();
-        public List<UILabel> OutputSlots = new List<UILabel>();
+        public List<QuickSlot> InputSlots = new List<QuickSlot>();
+        public List<QuickSlot> OutputSlots = new List<QuickSlot>();
 
         public override void Init(GameManager gameManager)
         {
             base.Init(gameManager);
-            foreach (UILabel slot in OutputSlots)
+            foreach (QuickSlot slot in OutputSlots)
             {
                 UIEventListener.Get(slot.gameObject).onClick += OutputSlotClicked;
             }
@@ -33,18 +33,18 @@ namespace Assets.Scripts.UI.InventoryControllers
             ShowSlots(OutputInventory, OutputSlots);
         }
 
-        private static void ShowSlots(InventoryBase inventory, List<UILabel> labels)
+        private static void ShowSlots(InventoryBase inventory, List<QuickSlot> slots)
         {
-            for (int i = 0; i < labels.Count; i++)
+            for (int i = 0; i < slots.Count; i++)
             {
-                ItemHolder holder = i < inventory.Slots.Count ? inventory.Slots[i] : null;
-                labels[i].text = holder == null || holder.Amount <= 0 ? string.Empty : holder.Item.Name + " x" + holder.Amount;
+                slots[i].Item = i < inventory.Slots.Count ? inventory.Slots[i] : null;
+                slots[i].UpdateView();
             }
         }
 
         private void OutputSlotClicked(GameObject go)
         {
-            int i = OutputSlots.IndexOf(go.GetComponent<UILabel>());
+            int i = OutputSlots.IndexOf(go.GetComponent<QuickSlot>());
             ItemHolder holder = OutputInventory.Slots[i];
             if (holder != null && GameManager.Player.Inventory.Add(holder))
             {
