@@ -57,31 +57,62 @@ namespace Example
                 case "quit":
                     return false;
                 case "click":
-                    UIEventListener.Get(UiObject(arg)).Click();
-                    break;
                 case "press":
-                    UIEventListener.Get(UiObject(arg)).Press(true);
-                    break;
                 case "release":
-                    UIEventListener.Get(UiObject(arg)).Press(false);
-                    break;
-                case "key":
-                    KeyCode key;
-                    if (!Enum.TryParse(arg, true, out key))
+                    GameObject ui = UiObject(arg);
+                    if (ui == null)
                     {
-                        Console.WriteLine("unknown key: " + arg);
+                        Console.WriteLine("unknown object: " + arg);
                         return true;
                     }
-                    EngineHost.SetKeysDown(key);
+                    if (parts[0] == "click")
+                    {
+                        UIEventListener.Get(ui).Click();
+                    }
+                    else
+                    {
+                        UIEventListener.Get(ui).Press(parts[0] == "press");
+                    }
+                    break;
+                case "key":
+                    // Several keys may be held down in the same frame, e.g. "key W LeftShift".
+                    string[] names = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    KeyCode[] keys = new KeyCode[names.Length - 1];
+                    for (int i = 1; i < names.Length; i++)
+                    {
+                        if (!Enum.TryParse(names[i], true, out keys[i - 1]))
+                        {
+                            Console.WriteLine("unknown key: " + names[i]);
+                            return true;
+                        }
+                    }
+                    EngineHost.SetKeysDown(keys);
                     break;
                 case "look":
-                    Look(GameObject.Find(arg));
-                    break;
                 case "goto":
-                    GoTo(GameObject.Find(arg));
+                    GameObject target = arg == null ? null : GameObject.Find(arg);
+                    if (target == null)
+                    {
+                        Console.WriteLine("unknown object: " + arg);
+                        return true;
+                    }
+                    if (parts[0] == "look")
+                    {
+                        Look(target);
+                    }
+                    else
+                    {
+                        GoTo(target);
+                    }
                     break;
                 case "wait":
-                    RunFrames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+                    float seconds;
+                    if (!float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+                    {
+                        Console.WriteLine("not a number of seconds: " + arg);
+                        return true;
+                    }
+                    RunFrames(seconds);
                     return true;
                 case "join":
                     PlayGamesPlatform.Instance.RealTime.Join(arg);
@@ -98,16 +129,17 @@ namespace Example
         }
 
         /// <summary>
-        /// The UI object at a path under the UI root; a name matches its "(Clone)" as well.
+        /// The UI object at a path under the UI root; a name matches its "(Clone)" as well. Null when
+        /// there is none.
         /// </summary>
         public static GameObject UiObject(string path)
         {
             Transform current = UIRoot.list[0].transform;
-            foreach (string name in path.Split('/'))
+            foreach (string name in (path ?? "").Split('/'))
             {
-                current = current.Find(name) ?? current.Find(name + "(Clone)");
+                current = current?.Find(name) ?? current?.Find(name + "(Clone)");
             }
-            return current.gameObject;
+            return current?.gameObject;
         }
 
         /// <summary>

@@ -11,11 +11,12 @@ namespace Game.Tests
     {
         private const string Attack = "click MainHud/AttackButton";
 
-        // Two wood foundations in hand, one built on the square (28, 8) of the build site.
+        // Two wood foundations in hand, one built on the square (28, 8) of the build site, coming
+        // by way of the rock (a path where a ray to the ground ends a rounding below it).
         private ConstructionFoundationController BuildFoundation()
         {
             Hold("Wood Foundation", 2);
-            Run("goto BuildSite", "wait 0.1");
+            Run("goto WoodFoundation", "goto Rock", "goto BuildSite", "wait 0.1");
             Assert.True(Player.ConstructionTemplate.transform.position == new Vector3(30, 2, 10));
             Run(Attack, "wait 1");
             return Object.FindObjectOfType<ConstructionFoundationController>();

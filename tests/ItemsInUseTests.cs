@@ -97,5 +97,22 @@ namespace Game.Tests
             Run("wait 3");
             Assert.Equal(1, Player.Inventory.Slots[1].Amount);
         }
+
+        [Fact]
+        public void ACraftIntoAFullInventoryWaitsUntilItFits()
+        {
+            PickUp("Cloth");
+            Run("click MainHud/CraftPanel/Bandage");
+            for (int i = 1; i < Player.Inventory.MaxSlotsAmount; i++)
+            {
+                Player.Inventory.Add(Assets.Scripts.Models.FactoryManager.ItemHolderFactory.GetItem("Bow", 1));
+            }
+            Run("wait 3");
+            Assert.Equal("Bandage crafting", Player.MainHud.InfoLog.Label.text);
+            Player.Inventory.RemoveResource(typeof(Assets.Scripts.Models.Items.Weapon.Bow), 1);
+            Run("wait 0.1");
+            Assert.Equal("Bandage 1 crafted", Player.MainHud.InfoLog.Label.text);
+            Assert.Equal(1, Player.Inventory.GetAmountResource(typeof(Assets.Scripts.Models.Items.Common.Bandage)));
+        }
     }
 }

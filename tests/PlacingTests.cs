@@ -72,9 +72,9 @@ namespace Game.Tests
         {
             BedInteractive bed = PlaceOne<BedInteractive>("Bed", "Bed");
             Player.Energy = 50;
-            Run(Use, Release, "wait 100", "click SleepInBedPanel/WakeUpButton");
-            // 100 s drain 6 and give 100/18 in a bed (100/36 on the ground).
-            Assert.InRange(Player.Energy, 49, 50);
+            Run("wait 1", Use, Release, "wait 100", "click SleepInBedPanel/WakeUpButton");
+            // 100 s in a bed give 100/18 (100/36 on the ground) and drain nothing.
+            Assert.InRange(Player.Energy, 55, 56);
             Assert.Null(Object.FindObjectOfType<SleepInBedPanel>());
             Hold("Stone Hatchet", 1);
             Run("click MainHud/AttackButton", "wait 1.5");

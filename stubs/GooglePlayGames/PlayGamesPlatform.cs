@@ -1,5 +1,5 @@
-// Stand-in for Google Play Games' PlayGamesPlatform: always signed in, keeps achievement steps,
-// and holds the real-time multiplayer client.
+// Stand-in for Google Play Games' PlayGamesPlatform: always signed in, keeps and prints achievement
+// steps, and holds the real-time multiplayer client.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi.Multiplayer;
@@ -33,6 +33,7 @@ namespace GooglePlayGames
         public void IncrementAchievement(string achievementId, int steps, Action<bool> callback)
         {
             _achievementSteps[achievementId] = GetAchievementSteps(achievementId) + steps;
+            Console.Out.WriteLine("[GPG achievement] " + achievementId + " +" + steps);
             if (callback != null)
             {
                 callback(true);

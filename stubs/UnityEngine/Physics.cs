@@ -11,6 +11,8 @@ public abstract class Collider : Component
     public virtual Bounds bounds => new(transform.position, Vector3.zero);
     // The distance along the ray to where it enters the collider; negative when it misses.
     internal abstract float Distance(Ray ray);
+    // Where the ray at that distance meets the collider.
+    internal virtual Vector3 Point(Ray ray, float distance) => ray.origin + ray.direction * distance;
 }
 
 public class BoxCollider : Collider
@@ -71,6 +73,9 @@ public class TerrainCollider : Collider
         float height = transform.position.y;
         return ray.origin.y >= height && ray.direction.y < 0f ? (ray.origin.y - height) / -ray.direction.y : -1f;
     }
+
+    // Exactly at the terrain's height, which float rounding along the ray would miss.
+    internal override Vector3 Point(Ray ray, float distance) => new(ray.origin.x + ray.direction.x * distance, transform.position.y, ray.origin.z + ray.direction.z * distance);
 }
 
 public class Terrain : Component
@@ -94,7 +99,7 @@ public static class Physics
                 float distance = collider.Distance(ray);
                 if (distance >= 0f && distance <= maxDistance && (hitInfo.collider is null || distance < hitInfo.distance))
                 {
-                    hitInfo = new RaycastHit { collider = collider, distance = distance, point = ray.origin + ray.direction * distance };
+                    hitInfo = new RaycastHit { collider = collider, distance = distance, point = collider.Point(ray, distance) };
                 }
             }
         }

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Resources and Instantiate: prefabs are JSON files in the Resources folder next to the
-// program (format in DESIGN.md "Prefab files"), loaded once as templates that are not in the scene;
+// program (format in the README), loaded once as templates that are not in the scene;
 // Instantiate deep-copies a hierarchy into the scene.
 using System;
 using System.Collections;

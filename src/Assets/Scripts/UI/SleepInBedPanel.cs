@@ -5,6 +5,7 @@ namespace Assets.Scripts.UI
 {
     /// <summary>
     /// Sleeping in a bed: the player lies still until waking, and energy comes back twice as fast.
+    /// As in a sleep on the ground, the player's update (and so its waking drain) stops meanwhile.
     /// </summary>
     public class SleepInBedPanel : FellAsleepPanel
     {
@@ -13,11 +14,13 @@ namespace Assets.Scripts.UI
             base.Init(gameManager);
             OnBed = true;
             GameManager.Player.LockMovement(true);
+            GameManager.Player.enabled = false;
         }
 
         protected override void WakeUp(GameObject go)
         {
             base.WakeUp(go);
+            GameManager.Player.enabled = true;
             GameManager.Player.LockMovement(false);
             Destroy(gameObject);
         }

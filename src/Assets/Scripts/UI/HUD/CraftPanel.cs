@@ -9,7 +9,7 @@ namespace Assets.Scripts.UI.HUD
     /// <summary>
     /// The items the player can craft, a labelled child object each, named after the item's factory
     /// id without spaces. A click takes the recipe's resources from the inventory and, after the
-    /// craft time, adds the item.
+    /// craft time, adds the item; a finished item waits until the inventory has room for it.
     /// </summary>
     public class CraftPanel : MonoBehaviour
     {
@@ -18,7 +18,8 @@ namespace Assets.Scripts.UI.HUD
         /// </summary>
         public List<string> Items = new List<string>();
         private readonly List<string> _listed = new List<string>();
-        private readonly List<CraftProgress> _crafts = new List<CraftProgress>();
+        // Each craft with its finished item once handed out (null before).
+        private readonly List<KeyValuePair<CraftProgress, ItemHolder>> _crafts = new List<KeyValuePair<CraftProgress, ItemHolder>>();
         private GameManager _gameManager;
         private PlayerViewController _player;
 
@@ -71,7 +72,7 @@ namespace Assets.Scripts.UI.HUD
             }
             CraftProgress craft = new CraftProgress();
             craft.Init(item, 1);
-            _crafts.Add(craft);
+            _crafts.Add(new KeyValuePair<CraftProgress, ItemHolder>(craft, null));
             _player.MainHud.InfoLog.ShowText(item.Name + " crafting");
         }
 
@@ -79,11 +80,16 @@ namespace Assets.Scripts.UI.HUD
         {
             for (int i = 0; i < _crafts.Count; i++)
             {
-                if (_crafts[i].IsDone())
+                if (_crafts[i].Key.IsDone())
                 {
-                    ItemHolder itemHolder = _crafts[i].GetItem();
+                    // GetItem hands the item out only once, so it is kept here until it fits.
+                    ItemHolder itemHolder = _crafts[i].Value ?? _crafts[i].Key.GetItem();
+                    if (!_player.Inventory.Add(itemHolder))
+                    {
+                        _crafts[i] = new KeyValuePair<CraftProgress, ItemHolder>(_crafts[i].Key, itemHolder);
+                        continue;
+                    }
                     _crafts.RemoveAt(i--);
-                    _player.Inventory.Add(itemHolder);
                     _player.MainHud.InfoLog.ShowText(itemHolder.Item.Name + " " + itemHolder.Amount + " crafted");
                 }
             }
