@@ -75,7 +75,11 @@ public class TerrainCollider : Collider
     }
 
     // Exactly at the terrain's height, which float rounding along the ray would miss.
-    internal override Vector3 Point(Ray ray, float distance) => new(ray.origin.x + ray.direction.x * distance, transform.position.y, ray.origin.z + ray.direction.z * distance);
+    internal override Vector3 Point(Ray ray, float distance)
+    {
+        Vector3 point = base.Point(ray, distance);
+        return new Vector3(point.x, transform.position.y, point.z);
+    }
 }
 
 public class Terrain : Component
