@@ -1,4 +1,5 @@
 using Assets.Scripts.Controllers;
+using Assets.Scripts.Controllers.CraftResources;
 using Assets.Scripts.Controllers.World;
 using Assets.Scripts.Models;
 using UnityEngine;
@@ -17,8 +18,9 @@ namespace Example
             GameObject terrain = new GameObject("Terrain");
             terrain.AddComponent<Terrain>();
             terrain.AddComponent<TerrainCollider>();
-            Place("Prefabs/Resources/Tree", "Tree", new Vector3(10, 0, 0));
-            Place("Prefabs/Resources/Rock", "Rock", new Vector3(-10, 0, 0));
+            // Resource nodes of the scene start themselves.
+            Place("Prefabs/Resources/Tree", "Tree", new Vector3(10, 0, 0)).GetComponent<CraftResourceSpawner>().InitByStart = true;
+            Place("Prefabs/Resources/Rock", "Rock", new Vector3(-10, 0, 0)).GetComponent<CraftResourceSpawner>().InitByStart = true;
             Place("Prefabs/GroundPlacement/Fence", "Fence", new Vector3(0, 0, -10));
             PlaceAnimal("Prefabs/Animals/Rabbit", "Rabbit", new Vector3(-25, 0, 50));
             PlaceAnimal("Prefabs/Animals/Deer", "Deer", new Vector3(25, 0, 50));

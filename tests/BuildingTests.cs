@@ -34,6 +34,10 @@ namespace Game.Tests
             Assert.Equal(4, square.PosZ);
             Assert.True(manager.IsPlaceBusy(new Vector3(11.9f, 0, 7.9f)));
             Assert.False(manager.IsPlaceBusy(new Vector3(12.1f, 0, 7.9f)));
+            // Below zero a point snaps down to its own cell too.
+            Assert.True(Assets.Scripts.Controllers.ConstructionManager.GetConstrItemPos(new Assets.Scripts.Models.Items.Construction.WoodWall(), new Vector3(-6.3f, 3, 5.2f)) == new Vector3(-6, 3, 4));
+            Assert.Equal(-4, manager.PlaceFoundation(new Vector3(-1.5f, 0, 5.2f)).PosX);
+            Assert.False(manager.IsPlaceBusy(new Vector3(0.5f, 0, 5.2f)));
         }
 
         [Fact]

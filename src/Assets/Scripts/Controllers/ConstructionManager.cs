@@ -46,19 +46,16 @@ namespace Assets.Scripts.Controllers
 
         /// <summary>
         /// Snaps a world point to its grid cell, then picks the item's slot in that cell nearest
-        /// the point. For x = 9.7 the floor is 9 and 9 % 4 = 1, so the cell origin is 8 and the
-        /// local x is 1.7. Returns Vector3.zero when the item has no slots.
+        /// the point. For x = 9.7 the floor is 9, so the cell origin is 8 and the local x is 1.7;
+        /// for x = -1.5 the cell origin is -4. Returns Vector3.zero when the item has no slots.
         /// </summary>
         public static Vector3 GetConstrItemPos(ConstructionItem item, Vector3 samplePos)
         {
             float x = Mathf.Floor(samplePos.x);
-            // C# % keeps the sign of the dividend, so for negative coordinates this rounds toward
-            // zero, not down: floor(-1.5) = -2, -2 % 4 = -2, origin 0. Cells -4..0 and 0..4
-            // therefore both snap to 0.
-            x = x - (x % SquareSize);
+            x = Mathf.Floor(x / SquareSize) * SquareSize;
 
             float z = Mathf.Floor(samplePos.z);
-            z = z - (z % SquareSize);
+            z = Mathf.Floor(z / SquareSize) * SquareSize;
 
             Vector3 sideSamplePos = new Vector3(samplePos.x - x, samplePos.y, samplePos.z - z);
             if (item.PositionsInBuildSquare == null || item.PositionsInBuildSquare.Count == 0)
@@ -90,10 +87,10 @@ namespace Assets.Scripts.Controllers
         public bool IsPlaceBusy(Vector3 samplePos)
         {
             float x = Mathf.Floor(samplePos.x);
-            x = x - (x % SquareSize);
+            x = Mathf.Floor(x / SquareSize) * SquareSize;
 
             float z = Mathf.Floor(samplePos.z);
-            z = z - (z % SquareSize);
+            z = Mathf.Floor(z / SquareSize) * SquareSize;
 
             int posX = (int)x;
             int posZ = (int)z;
@@ -113,10 +110,10 @@ namespace Assets.Scripts.Controllers
         public ConstructionSquare PlaceFoundation(Vector3 pos)
         {
             float x = Mathf.Floor(pos.x);
-            x = x - (x % SquareSize);
+            x = Mathf.Floor(x / SquareSize) * SquareSize;
 
             float z = Mathf.Floor(pos.z);
-            z = z - (z % SquareSize);
+            z = Mathf.Floor(z / SquareSize) * SquareSize;
 
             int posX = (int)x;
             int posZ = (int)z;

@@ -37,8 +37,9 @@ namespace Assets.Scripts.Controllers.CraftResources
 
         void Start()
         {
-            // A node made through Init (from the host's world) keeps the amount it was given.
-            if (_initialized)
+            // Only a node set to InitByStart (one placed in the scene) starts itself; one made
+            // through Init (from the host's world) keeps the amount it was given.
+            if (!InitByStart)
             {
                 return;
             }

@@ -257,5 +257,14 @@ namespace Assets.Scripts.Models.Interactive
         {
             Destroy(gameObject);
         }
+
+        // The panel is this fire's own, so it goes with the fire.
+        void OnDestroy()
+        {
+            if (_panel != null)
+            {
+                Destroy(_panel.gameObject);
+            }
+        }
     }
 }
