@@ -11,7 +11,7 @@ public class Predator : Animal
     public string AttackSound;
 
     private float _damageTimer;
-    private float _sqrDistToPlayer;
+    private float _sqrDistToTarget;
     private bool _attackInProgress;
     /// <summary>
     /// Stored squared: a 20 unit radius.
@@ -51,15 +51,14 @@ public class Predator : Animal
         // For a predator, being afraid means hunting the player, not fleeing.
         var afraid = FearAmount > AffraidFearAmount;
 
-        // Despite the name, this is squared distance to TargetPoint, which equals the player's
-        // position only while hunting.
-        _sqrDistToPlayer = (TargetPoint - CurrentPoint).sqrMagnitude;
+        // TargetPoint is the player's position only while hunting.
+        _sqrDistToTarget = (TargetPoint - CurrentPoint).sqrMagnitude;
 
          if (afraid)
         {
             // 8 is squared, so the chase starts only when the target is more than about 2.8 units
             // away.
-            if (CurrentState != AnimalState.Run && _sqrDistToPlayer > 8f)
+            if (CurrentState != AnimalState.Run && _sqrDistToTarget > 8f)
             {
                 UpdateTargetPoint();
                 CurrentState = AnimalState.Run;
@@ -81,7 +80,7 @@ public class Predator : Animal
         }
 
         // After a hit the radius is raised to 20000 for one frame, then reset to the default here.
-        if (_sqrDistToPlayer < _currentDistanceToAttack )
+        if (_sqrDistToTarget < _currentDistanceToAttack )
         {
             // Set default distance to attack (not attacked)
             _currentDistanceToAttack = _defaultDistanceToAttack;
@@ -92,7 +91,7 @@ public class Predator : Animal
                 UpdateTargetPoint();
                 // Move toward the player until within about 2.8 units or until an attack swing is
                 // underway, and restart the attack timer while moving.
-                if (_sqrDistToPlayer > 8f && !_attackInProgress)
+                if (_sqrDistToTarget > 8f && !_attackInProgress)
                 {
                     CalculateMovement();
                     _damageTimer = DamageAnimTime;
@@ -253,7 +252,7 @@ public class Predator : Animal
                 _gameManager.SoundManager.PlaySound(AttackSound);
 
             // Squared 8: damage lands only if the player is still within about 2.8 units.
-            if(_sqrDistToPlayer < 8f)
+            if(_sqrDistToTarget < 8f)
                 Player.MakeDamage(DamagePerSec);
             _attackInProgress = false;
         }
