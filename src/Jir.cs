@@ -4,7 +4,7 @@ using Assets.Scripts.Models.Items;
 /// <summary>
 /// Burnable stackable resource declared outside the item namespaces, reusing the wood world prefab.
 /// </summary>
-public class Jir : Assets.Scripts.Models.Items.ItemBase
+public class Jir : ItemBase
 {
 
     public Jir()

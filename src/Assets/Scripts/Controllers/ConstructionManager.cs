@@ -76,8 +76,7 @@ namespace Assets.Scripts.Controllers
                 }
             }
             // The height comes from the sample point unchanged; only x and z are snapped.
-            Vector3 pos = new Vector3(x + sidePos.x, samplePos.y, z + sidePos.z);
-            return pos;
+            return new Vector3(x + sidePos.x, samplePos.y, z + sidePos.z);
         }
 
         /// <summary>
@@ -139,8 +138,7 @@ namespace Assets.Scripts.Controllers
                 // The foundation prefab is loaded once and kept for later calls.
                 if (_foundationPrefab == null)
                 {
-                    string currPrefabName = constrItem.ConstructionPrefab;
-                    _foundationPrefab = Resources.Load<GameObject>(currPrefabName);
+                    _foundationPrefab = Resources.Load<GameObject>(constrItem.ConstructionPrefab);
                 }
                 ConstructionSquare square = new ConstructionSquare();
                 square.SetPosition(message.PosX, message.PosZ);
@@ -190,8 +188,7 @@ namespace Assets.Scripts.Controllers
             }
 
             WoodFoundation constrItem = new WoodFoundation();
-            string currPrefabName = constrItem.ConstructionPrefab;
-            GameObject newFoundationPrefab = Resources.Load<GameObject>(currPrefabName);
+            GameObject newFoundationPrefab = Resources.Load<GameObject>(constrItem.ConstructionPrefab);
 
             foreach (ConstructionSquare square in ConstructionSquares)
             {

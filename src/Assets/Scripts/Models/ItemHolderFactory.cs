@@ -50,7 +50,7 @@ namespace Assets.Scripts.Models
             else if (itemId == "Machete") result = new ItemHolder(new Machete(currentDurability), amount);
             else if (itemId == "Crowbar") result = new ItemHolder(new Crowbar(currentDurability), amount);
             else if (itemId == "Small Stone Hatchet") result = new ItemHolder(new SmallStoneHatchet(currentDurability), amount);
-            else if (itemId == "Bayonet") result = new ItemHolder(new Assets.Scripts.Models.Items.Weapon.Bayonet(), amount);
+            else if (itemId == "Bayonet") result = new ItemHolder(new Bayonet(), amount);
             else if (itemId == "Colt") result = new ItemHolder(new Colt(), amount);
             else if (itemId == "ColtAmmo") result = new ItemHolder(new Ammo45ACP(), amount);
             

@@ -28,7 +28,7 @@ namespace Assets.Scripts.Models
 	{
 		private const float UseButtonPressTreshold = 1.0f;
 
-		public Assets.Scripts.Controllers.GameManager GameManager { get; private set; }
+		public GameManager GameManager { get; private set; }
 		public MultiplayerController LocalMultiplayerController { get; private set; }
 
 		public FpsControls MoveController { get; private set; }
@@ -635,7 +635,7 @@ namespace Assets.Scripts.Models
 				if (_useButtonPressTime > 0)
 				{
 					// A release before one second counts as a plain Use click.
-					if (_useButtonPressTime < 1.0f)
+					if (_useButtonPressTime < UseButtonPressTreshold)
 					{
 						UseButtonClicked(null);
 					}
@@ -863,7 +863,6 @@ namespace Assets.Scripts.Models
 						if (constrtItem.ConstructionType == ConstructionObjectType.Foundation && !GameManager.ConstructionManager.IsPlaceBusy(ConstructionTemplate.transform.localPosition))
 						{
 							
-							ConstructionItem foundationsConstructionItem = QuickslotsPanel.ActiveSlot.Item.Item as ConstructionItem;
 							GameObject prefab = Resources.Load<GameObject>(constrtItem.ConstructionPrefab);
 							GameObject obj = Instantiate(prefab, vlRaycast.point, Quaternion.identity) as GameObject;
 							obj.transform.position = vlRaycast.point;
@@ -884,7 +883,7 @@ namespace Assets.Scripts.Models
 
 							ConstructionFoundationController foundationController = obj.GetComponent<ConstructionFoundationController>();
 
-							foundationController.Init(contrSq, GameManager, foundationsConstructionItem);
+							foundationController.Init(contrSq, GameManager, constrtItem);
 							GameManager.ConstructionManager.SqToContrLink[contrSq] = foundationController;
 
 							foundationController.SendCreateInMPMessage();
@@ -908,7 +907,7 @@ namespace Assets.Scripts.Models
 				if (!string.IsNullOrEmpty(item.GroundPlacementTemplatePrefab) && CurrentGroundPlacementObject != null)
 				{
 					GameObject prefab = Resources.Load<GameObject>(item.GroundPlacementPrefab);
-					GameObject obj = Instantiate(prefab) as GameObject;
+					GameObject obj = Instantiate(prefab);
 					obj.transform.position = CurrentGroundPlacementObject.transform.position;
 					obj.transform.rotation = CurrentGroundPlacementObject.transform.rotation;
 
@@ -1021,17 +1020,17 @@ namespace Assets.Scripts.Models
 
 		public void Respawn()
 		{
-			TimeSpan timeSinceLastLogout = DateTime.Now.Subtract(_lastRespawnTime);
+			TimeSpan timeSinceLastRespawn = DateTime.Now.Subtract(_lastRespawnTime);
 			// Respawn is allowed only once every 120 seconds. It always moves the player to the
 			// same fixed map point.
-			if (timeSinceLastLogout.TotalSeconds > 120)
+			if (timeSinceLastRespawn.TotalSeconds > 120)
 			{
 				_lastRespawnTime = DateTime.Now;
 				transform.localPosition = new Vector3(940, 16, 860);
 			}
 			else
 			{
-				MainHud.InfoLog.ShowText("Next respawn less in " + (120 - timeSinceLastLogout.TotalSeconds) + " seconds");
+				MainHud.InfoLog.ShowText("Next respawn less in " + (120 - timeSinceLastRespawn.TotalSeconds) + " seconds");
 			}
 		}
 
@@ -1395,7 +1394,7 @@ namespace Assets.Scripts.Models
 
 				ConsoleLogger.Instance.ShowLogText("player created: " + opponentId);
 				
-				OpponentViewController opponent = ((GameObject)Instantiate(OpponentPrefab)).GetComponent<OpponentViewController>();
+				OpponentViewController opponent = Instantiate(OpponentPrefab).GetComponent<OpponentViewController>();
 				_opponentScripts[opponentId] = opponent;
 			}
 			
